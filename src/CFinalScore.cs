@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class CFinalScore : MonoBehaviour {
+
+
+	public GUIStyle bubbleStyle;
+	public int fontSize;
+	public Vector2 ScorePos;
+
+	private static string _bubbleTxt;
+	
+	
+	private Vector3 rectPosition;
+
+	// Use this for initialization
+	void Awake () {
+		
+		rectPosition = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+
+		
+		// Font size scales with screen width through getMWidth, so text size follows the
+		// resolution.
+		bubbleStyle.fontSize = Mathf.FloorToInt(CCAppController.getMWidth(fontSize));
+
+	}
+	
+	void Start () {
+	}
+
+
+	void Update () {
+		// Update replaces the text every frame with Cscore, so a SetText value only lasts until
+		// the next frame.
+		_bubbleTxt = ""+CCAppController.Cscore;
+	}
+	void OnGUI(){
+
+		GUI.Label (new Rect (CCAppController.getMWidth (ScorePos.x), CCAppController.getMHeight (ScorePos.y), 0, 0), _bubbleTxt, bubbleStyle);
+	}
+	
+	public static void SetText(string bubbleTxt)
+	{
+		_bubbleTxt = bubbleTxt;
+		
+	}
+}

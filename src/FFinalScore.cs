@@ -1,0 +1,43 @@
+using UnityEngine;
+
+/// <summary>
+/// Draws the current F score at a screen position scaled by CCAppController.
+/// </summary>
+public class FFinalScore : MonoBehaviour
+{
+	public GUIStyle 							bubbleStyle; //Style for bubble text
+	public int									fontSize;
+	public Vector2								ScorePos;
+	private static string    					_bubbleTxt;
+	private Vector3 							rectPosition;
+
+
+	// Use this for initialization
+	void Awake ()
+	{
+		rectPosition = Camera.main.WorldToScreenPoint(gameObject.transform.position);
+		bubbleStyle.fontSize = Mathf.FloorToInt(CCAppController.getMWidth(fontSize));
+	}
+	void Start ()
+	{
+	
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+		// Refreshed each frame from Fscore, so SetText is overwritten on the next Update.
+		_bubbleTxt = string.Empty + CCAppController.Fscore;
+		
+
+
+	}
+	void OnGUI (){
+		
+		GUI.Label (new Rect (CCAppController.getMWidth(ScorePos.x),CCAppController.getMHeight(ScorePos.y),0,0), _bubbleTxt, bubbleStyle);
+	}
+	public static void SetText(string bubbleTxt)
+	{
+		_bubbleTxt = bubbleTxt;
+	}
+}

@@ -1,0 +1,151 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Builds the odd-one-out grid: one odd picture among copies, growing after each round up to 4x4.
+/// </summary>
+public class FSpawner : MonoBehaviour
+{
+	public Vector3							position;
+	public GameObject[] 					character1;
+	public GameObject[] 					character2;
+	public GameObject[] 					character3;
+	public GameObject[] 					character4;
+	public GameObject[] 					character5;
+	public GameObject[] 					character6;
+	public GameObject[] 					character7;
+	public GameObject[] 					character8;
+	public GameObject[] 					character9;
+	public GameObject[] 					character10;
+	/// <summary>
+	/// Field initializers run while the object is created, so Screen and CCAppController values are
+	/// read then.
+	/// </summary>
+	private float 							offset = CCAppController.getMWidth(10);
+	private float 							spriteWidth = CCAppController.getMWidth(84.5f);
+	private float 							spriteHeight = CCAppController.getMHeight(102.5f);
+	private static bool						ic ;
+	/// <summary>
+	/// Static, so the growth state carries across rounds and scene loads until time over resets it.
+	/// </summary>
+	private static int						inrow = 1;
+	private int 							noOfRows = 2;
+	private int 							noOfColumns = 2;
+	/// <summary>
+	/// 16 slots match the largest grid, 4 rows by 4 columns.
+	/// </summary>
+	private GameObject[]					spritez = new GameObject[16];
+	private float 							screenCenterX = Screen.width / 2;
+	private float 							screenCenterY = Screen.height / 2;
+	private GameObject[]					character = new GameObject[2];
+	public ArrayList						charList = new ArrayList();
+	void Start ()
+	{
+
+	}
+	void Awake()
+	{
+		position = new Vector3(0,0,0);
+		CCAppController.Ftimeover = false;
+		charList.Add(character1);
+		charList.Add(character2);
+		// character2 is added twice and character3 never, so index 2 repeats index 1.
+		charList.Add(character2);
+		charList.Add(character4);
+		charList.Add(character5);
+		charList.Add(character6);
+		charList.Add(character7);
+		charList.Add(character8);
+		charList.Add(character9);
+		charList.Add(character10);
+		SpawnGameObjects();
+	}
+	/*Function used to SPAWN game objects*/
+	private void SpawnGameObjects()
+	{
+		// The int Range excludes 10, giving an index from 0 to 9 into charList.
+		int rr = UnityEngine.Random.Range(0,10);
+		character = (GameObject[]) charList[rr];
+		// Centres the grid; cells are two sprite sizes apart, e.g. 2 columns start at centerX -
+		// spriteWidth.
+		float xPos = screenCenterX - ((noOfColumns - 1) * spriteWidth);
+		float yPos = screenCenterY + ((noOfRows - 1) * spriteHeight);
+		int counter = 0;
+		// The one cell whose counter equals r gets character[1], the odd picture.
+		int r = UnityEngine.Random.Range(0,noOfRows * noOfColumns); 
+		for (int i = 0; i < noOfRows; i++)
+		{
+			for(int j = 0; j < noOfColumns; j++)
+			{
+				// A z of 10 places the pieces 10 units in front of the camera.
+				position = Camera.main.ScreenToWorldPoint(new Vector3(xPos,yPos,10));
+				if(r == counter)
+				{
+				spritez[counter] = Instantiate(character[1], position,Quaternion.identity) as GameObject;
+				}
+				else
+				{
+				spritez[counter] = Instantiate(character[0], position,Quaternion.identity) as GameObject;
+				}
+				xPos = xPos + (spriteWidth * 2);
+				counter++;
+			}
+			yPos = yPos - (spriteHeight * 2 );
+			xPos = screenCenterX - ((noOfColumns - 1) * spriteWidth);
+		}
+	}
+
+	public void DestroyGameObjects()
+	{
+		for( int i = 0; i < spritez.Length; i++)
+		{
+		    GameObject obj = spritez[i] as GameObject;
+			if(obj != null)
+			{
+				Destroy(obj);
+			}
+		}
+		if(!CCAppController.Ftimeover)
+		{
+			SpawnGameObjects();
+			// Growth is applied after the new spawn, so a larger grid appears a round later.
+			increaseSprites();
+		}
+	}
+	/// <summary>
+	/// Every second call adds a column, then a row, alternating, each capped at 4.
+	/// </summary>
+	void increaseSprites()
+	{
+			inrow ++;
+			if(inrow ==2)
+			{
+			inrow = 0;
+			if (ic == true) {
+			if (noOfColumns < 4) {
+				noOfColumns++;
+				} 
+			ic = false;
+			} else {
+			if (noOfRows < 4) {
+				noOfRows++;
+				}
+			ic = true;
+			}
+	  }
+	}
+
+
+	// Update is called once per frame
+	void Update ()
+	{
+		// Once time is over, this clears the grid every frame and resets the growth state for the
+		// next game.
+		if (CCAppController.Ftimeover) {
+			 
+		    inrow = 1;
+			ic = false;
+			DestroyGameObjects();
+			}
+	}
+}
