@@ -149,6 +149,7 @@ public class CheckUpSceme : MonoBehaviour {
 	/// </summary>
 	IEnumerator unlockItems()
 	{
+		fg1 |= i_tool == 1; fg2 |= i_tool == 2; fg3 |= i_tool == 3; fg4 |= i_tool == 4;
 		tools [i_tool].GetComponent<SpriteRenderer> ().enabled = true;
 		tools [i_tool].transform.GetChild(0).gameObject.SetActive(false);
 		toolsSounds[i_tool].Stop();
@@ -169,12 +170,12 @@ public class CheckUpSceme : MonoBehaviour {
 		yield return new WaitForSeconds (0.8f);
 		GameObject.Find ("lip 1").GetComponent<SpriteRenderer> ().sprite = Resources.Load<Sprite> ("CheckIUp/lips/char"+CharSelection.i_chr+"/lip " + 1);
 
-		// Moves forward only while "unlockItem" equals "item" (both are 1 after Start), so in
-		// practice only the step from 1 to 2 passes this check.
+		// Moves forward while "unlockItem" equals "item"; each step moves both on together.
 		if(PlayerPrefs.GetInt("unlockItem") == PlayerPrefs.GetInt("item") && i_tool < 4 )
 		{
 		
 			PlayerPrefs.SetInt ("unlockItem", (PlayerPrefs.GetInt ("unlockItem") + 1));
+			PlayerPrefs.SetInt ("item", PlayerPrefs.GetInt ("unlockItem"));
 			i_tool++;
 
 

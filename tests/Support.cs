@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Each test starts from an empty engine and the game's state as at launch.</summary>
+public abstract class SceneTest
+{
+	protected SceneTest ()
+	{
+		Engine.Clear ();
+		CCAppController.Cscore = CCAppController.Fscore = CCAppController.FnoOfGames = 0;
+		CCAppController.Ctimeover = CCAppController.Ftimeover = CCAppController.backScreen = false;
+		DProjectManager.isReplay = false;
+		UnityEngine.Random.InitState (7);
+	}
+
+	protected static GameObject Make (string name, GameObject parent = null, float x = 0, float y = 0, bool active = true)
+	{
+		return MiniGameScene.Make (name, parent, x, y, active);
+	}
+
+	/// <summary>An object with a sprite and a sound, as most named scene objects have.</summary>
+	protected static GameObject Sprite (string name, GameObject parent = null, float x = 0, float y = 0)
+	{
+		GameObject g = Make (name, parent, x, y);
+		g.AddComponent<SpriteRenderer> ();
+		g.AddComponent<AudioSource> ();
+		return g;
+	}
+
+	protected static T Button<T> (T button, GameObject target, string message, int item = 0) where T : tk2dButton
+	{
+		button.gameObject.AddComponent<BoxCollider> ();
+		button.targetObject = target;
+		button.messageName = message;
+		button.itemNumber = item;
+		return button;
+	}
+
+	/// <summary>Presses on the object, drags it to a world point and lets go.</summary>
+	protected static void DragTo (GameObject g, float x, float y)
+	{
+		Engine.Press (g.transform.position);
+		Engine.Step ();
+		Engine.Move (new Vector3 (x, y, 0));
+		Engine.Step ();
+		Engine.Release ();
+		Engine.Step ();
+	}
+
+	protected static string Log (Action action)
+	{
+		TextWriter was = Console.Error;
+		StringWriter log = new StringWriter ();
+		Console.SetError (log);
+		try { action (); } finally { Console.SetError (was); }
+		return log.ToString ();
+	}
+}
