@@ -15,7 +15,7 @@ public static class MiniGameScene
 	{
 		GameObject g = new GameObject (name);
 		g.transform.parent = parent ? parent.transform : null;
-		g.transform.position = new Vector3 (x, y, 0);
+		g.transform.localPosition = new Vector3 (x, y, 0);
 		g.SetActive (active);
 		return g;
 	}
@@ -72,7 +72,7 @@ public static class MiniGameScene
 		{
 			GameObject bucket = activate.buckets [b] = Make ("Bucket" + b, game, (b % 3 - 1) * 1.8f, (b / 3 - 1) * 2f);
 			CGeneratingObjects generating = bucket.AddComponent<CGeneratingObjects> ();
-			GameObject holder = generating.parent = Make ("Holder", bucket, bucket.transform.position.x, bucket.transform.position.y, false);
+			GameObject holder = generating.parent = Make ("Holder", bucket, active: false);
 			Animator animator = holder.AddComponent<Animator> ();
 			animator.AddState ("Up", (1.5f, "Down"));
 			animator.AddState ("Down", (0.3f, "Reset"));
@@ -81,7 +81,7 @@ public static class MiniGameScene
 			generating.objects = new GameObject[4];
 			for (int type = 1; type <= 4; type++)
 			{
-				GameObject o = generating.objects [type - 1] = Make ("Type" + type, holder, holder.transform.position.x, holder.transform.position.y, false);
+				GameObject o = generating.objects [type - 1] = Make ("Type" + type, holder, active: false);
 				o.AddComponent<SpriteRenderer> ();
 				o.AddComponent<BoxCollider2D> ();
 				o.AddComponent<AudioSource> ();

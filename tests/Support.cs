@@ -40,6 +40,17 @@ public abstract class SceneTest
 		return button;
 	}
 
+	/// <summary>The main page's sounds and the scene's particles.</summary>
+	protected static MyParticles Effects ()
+	{
+		MainPage page = Make ("MainPage").AddComponent<MainPage> ();
+		page.clickSound = page.moveSound = page.panicSound = page.gameObject.AddComponent<AudioSource> ();
+		MyParticles particles = Make ("Particles").AddComponent<MyParticles> ();
+		particles.taskParticle = particles.gameObject.AddComponent<ParticleSystem> ();
+		particles.sceneParticle = Make ("SceneParticles").AddComponent<ParticleSystem> ();
+		return particles;
+	}
+
 	/// <summary>Presses on the object, drags it to a world point and lets go.</summary>
 	protected static void DragTo (GameObject g, float x, float y)
 	{
