@@ -40,6 +40,21 @@ public abstract class SceneTest
 		return button;
 	}
 
+	/// <summary>A draggable tool whose target is the box from (Gx, Gy) to (Lx, Ly); it lands on pos.</summary>
+	protected static GameObject Tool (string name, GameObject parent, float x, float y, int step, float Gx, float Gy, float Lx, float Ly, Vector3 pos = default)
+	{
+		GameObject g = Sprite (name, parent, x, y);
+		g.AddComponent<BoxCollider> ();
+		dragValuesContainer values = g.AddComponent<dragValuesContainer> ();
+		values.Gx = Gx;
+		values.Gy = Gy;
+		values.Lx = Lx;
+		values.Ly = Ly;
+		values.pos = pos;
+		values.i_val = step;
+		return g;
+	}
+
 	/// <summary>The main page's sounds and the scene's particles.</summary>
 	protected static MyParticles Effects ()
 	{
