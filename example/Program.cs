@@ -46,6 +46,8 @@ public static class MiniGameScene
 
 		GameObject game = miniGame.miniGame = Make ("TapCharacter", root, active: false);
 		game.AddComponent<CGamePlayCount> ();
+		game.AddComponent<Animator> ();
+		game.AddComponent<CmultiRez> ();
 		GameObject timeOver = Make ("TimeOver", game, active: false);
 		timeOver.AddComponent<BoxCollider2D> ();
 		timeOver.AddComponent<CRestart> ().layer = 1;

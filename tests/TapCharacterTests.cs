@@ -33,6 +33,7 @@ public class TapCharacterTests : SceneTest
 		timer.timer = 100;
 		TapFirst (1);
 		Assert.Equal (5, CCAppController.Cscore);
+		Assert.Contains ("Score : 5", GUI.labels);
 		TapFirst (3);
 		Assert.Equal (25, CCAppController.Cscore);
 		Vector3 clock = Shown (2);

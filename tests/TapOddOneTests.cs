@@ -26,6 +26,9 @@ public class TapOddOneTests : SceneTest
 		spawner.character1 = spawner.character2 = spawner.character3 = spawner.character4 = spawner.character5 = set;
 		spawner.character6 = spawner.character7 = spawner.character8 = spawner.character9 = spawner.character10 = set;
 		game.AddComponent<FGamePlayCount> ();
+		Make ("Score", game).AddComponent<FHighScore> ().bubbleStyle = new GUIStyle ();
+		FBackgroundChange background = Sprite ("Background", game).AddComponent<FBackgroundChange> ();
+		background.backgrounds = new [] { new Sprite (), new Sprite () };
 		GameObject timeOver = Make ("TimeOver", game, active: false);
 		timeOver.AddComponent<BoxCollider2D> ();
 		timeOver.AddComponent<FRestart> ();
@@ -49,6 +52,8 @@ public class TapOddOneTests : SceneTest
 		Engine.Tap (Grid ().Single (p => p.isOdd).transform.position);
 		Assert.Equal (1, CCAppController.Fscore);
 		Assert.Equal (1, CCAppController.FnoOfGames);
+		Assert.Contains ("Score : 1", GUI.labels);
+		Assert.Contains (background.GetComponent<SpriteRenderer> ().sprite, background.backgrounds);
 		Engine.Run (0.4f);
 		Assert.Equal (4, Engine.All<FSpriteClick> ().Length);
 		Engine.Run (0.1f);
