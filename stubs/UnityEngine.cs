@@ -312,7 +312,7 @@ namespace UnityEngine
 	public class Sprite : Object
 	{
 		public Texture2D texture;
-		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture, name = texture.name }; }
+		public static Sprite Create (Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite { texture = texture }; }
 	}
 
 	public class Texture2D : Object
@@ -384,7 +384,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return Engine.dt; } }
-		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public static class Input
@@ -392,8 +391,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 		internal static bool held, wasHeld, down, up;
 		public static bool GetMouseButtonDown (int button) { return down; }
-		public static bool GetMouseButton (int button) { return held; }
-		public static bool GetMouseButtonUp (int button) { return up; }
 	}
 
 	public static class PlayerPrefs
@@ -429,7 +426,7 @@ namespace UnityEngine.UI
 {
 	public class Image : Behaviour
 	{
-		public Sprite sprite, overrideSprite;
+		public Sprite overrideSprite;
 		public int fillOrigin;
 		float fill = 1;
 		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01 (value); } }

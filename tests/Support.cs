@@ -13,6 +13,7 @@ public abstract class SceneTest
 		Engine.Clear ();
 		CCAppController.Cscore = CCAppController.Fscore = CCAppController.FnoOfGames = 0;
 		CCAppController.Ctimeover = CCAppController.Ftimeover = CCAppController.backScreen = false;
+		CCAppController.volume = true;
 		DProjectManager.isReplay = false;
 		UnityEngine.Random.InitState (7);
 	}
