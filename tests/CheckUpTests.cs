@@ -45,6 +45,8 @@ public class CheckUpTests : SceneTest
 		Button (Sprite ("back", null, -2.5f, 4.5f).AddComponent<tk2dButton> (), root, "goBack");
 		scene.tools [1].AddComponent<Drag> ();
 		Engine.Step ();
+		Assert.True (scene.Chartrs [1].activeSelf);
+		Assert.False (scene.Chartrs [2].activeSelf);
 
 		DragTo (scene.tools [1], 2.5f, 2.5f);
 		Assert.Equal (new Vector3 (-1.8f, -3, 0), scene.tools [1].transform.position);
