@@ -172,13 +172,13 @@ namespace UnityEngine
 
 		static IEnumerable<MonoBehaviour> Live ()
 		{
-			return objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<MonoBehaviour> ()).Where (b => b.enabled).ToArray ();
+			return All<MonoBehaviour> ().Where (b => b.enabled).ToArray ();
 		}
 
 		static void Each (string message)
 		{
 			foreach (MonoBehaviour b in Live ())
-				if (b.started && !b.destroyed && b.enabled && b.gameObject.activeInHierarchy) Call (b, message);
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call (b, message);
 		}
 
 		static void RefreshAll ()
@@ -262,27 +262,26 @@ namespace UnityEngine
 		/// <summary>OnTriggerEnter to both objects when two enabled boxes, one a trigger, start to overlap.</summary>
 		static void Triggers ()
 		{
-			BoxCollider[] boxes = objects.Where (g => g.activeInHierarchy).SelectMany (g => g.components.OfType<BoxCollider> ()).Where (c => c.enabled).ToArray ();
-			var now = new HashSet<(BoxCollider, BoxCollider)> ();
+			BoxCollider[] boxes = All<BoxCollider> ().Where (c => c.enabled).ToArray ();
+			var overlapping = new HashSet<(BoxCollider, BoxCollider)> ();
 			foreach (BoxCollider a in boxes)
 				foreach (BoxCollider b in boxes)
-					if (a != b && a.isTrigger && a.Overlaps (b)) now.Add ((a, b));
-			foreach (var (a, b) in now.Where (p => !touching.Contains (p)).ToArray ())
+					if (a != b && a.isTrigger && a.Overlaps (b)) overlapping.Add ((a, b));
+			foreach (var (a, b) in overlapping.Where (p => !touching.Contains (p)).ToArray ())
 			{
 				a.SendMessage ("OnTriggerEnter", b);
 				if (!b.isTrigger) b.SendMessage ("OnTriggerEnter", a);
 			}
-			touching = now;
+			touching = overlapping;
 		}
 
 		/// <summary>OnMouseDown to the nearest enabled box under the pointer, OnMouseDrag while held, OnMouseUp on release.</summary>
 		static void Mouse ()
 		{
-			Vector3 p = Camera.main.ScreenToWorldPoint (Input.mousePosition);
 			if (Input.down)
 			{
-				pressed = objects.Where (g => g.activeInHierarchy && g.components.OfType<BoxCollider> ().Any (c => c.enabled && c.Contains (p)))
-					.OrderBy (g => g.transform.position.z).FirstOrDefault ();
+				Vector3 p = Camera.main.ScreenToWorldPoint (Input.mousePosition);
+				pressed = All<BoxCollider> ().Where (c => c.enabled && c.Contains (p)).OrderBy (c => c.transform.position.z).FirstOrDefault ()?.gameObject;
 				pressed?.SendMessage ("OnMouseDown");
 			}
 			else if (Input.held && pressed) pressed.SendMessage ("OnMouseDrag");

@@ -69,9 +69,10 @@ namespace UnityEngine
 
 		public T GetComponentInParent<T> ()
 		{
-			for (Transform t = transform; t != null; t = t.parent)
-				if (t.gameObject.GetComponent<T> () != null) return t.gameObject.GetComponent<T> ();
-			return default (T);
+			T found = default (T);
+			for (Transform t = transform; t != null && found == null; t = t.parent)
+				found = t.gameObject.GetComponent<T> ();
+			return found;
 		}
 
 		public T AddComponent<T> () where T : Component, new()
