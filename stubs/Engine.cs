@@ -165,6 +165,7 @@ namespace UnityEngine
 			{
 				o.destroyed = true;
 				objects.Remove (o);
+				foreach (Component c in o.components) c.destroyed = true;
 				foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ()) Wake (b);
 			}
 			g.transform.parent?.children.Remove (g.transform);

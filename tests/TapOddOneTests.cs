@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -17,37 +18,57 @@ public class TapOddOneTests : SceneTest
 	static FSpriteClick[] Grid () { return Engine.All<FSpriteClick> ().Where (p => !p.gameObject.transform.GetChild (0).gameObject.activeSelf).ToArray (); }
 
 	[Fact]
-	public void OddTapsScoreTheGridGrowsAndTimeOverSavesTheBest ()
+	public void OddTapsScoreTheGridGrowsAndTimeOverSavesTheBestOfEachVisit ()
 	{
 		DProjectManager.loadSceneNumber = 6;
-		GameObject game = Make ("TapOddOne", active: false);
 		GameObject[] set = { Picture ("Copy", false), Picture ("Odd", true) };
-		FSpawner spawner = Make ("spawner", game).AddComponent<FSpawner> ();
-		spawner.character1 = spawner.character2 = spawner.character3 = spawner.character4 = spawner.character5 = set;
-		spawner.character6 = spawner.character7 = spawner.character8 = spawner.character9 = spawner.character10 = set;
-		game.AddComponent<FGamePlayCount> ();
-		Make ("Score", game).AddComponent<FHighScore> ().bubbleStyle = new GUIStyle ();
-		FBackgroundChange background = Sprite ("Background", game).AddComponent<FBackgroundChange> ();
-		background.backgrounds = new [] { new Sprite (), new Sprite () };
-		GameObject timeOver = Make ("TimeOver", game, active: false);
-		timeOver.AddComponent<BoxCollider2D> ();
-		timeOver.AddComponent<FRestart> ();
-		timeOver.AddComponent<FFinalScore> ().bubbleStyle = new GUIStyle ();
-		timeOver.AddComponent<FFinalHighScore> ().bubbleStyle = new GUIStyle ();
-		GameObject clock = Make ("Timer", game, active: false);
-		FTimer timer = clock.AddComponent<FTimer> ();
-		timer.timer = 60;
-		timer.timeOver = timeOver;
-		timer.testFont = new GUIStyle ();
-		GameObject panel = Make ("Panel", game);
-		Make ("Play", panel, 0, -4.5f).AddComponent<BoxCollider2D> ();
-		panel.transform.GetChild (0).gameObject.AddComponent<FPlay> ().plays = new [] { clock };
-		game.SetActive (true);
-		Engine.Step ();
-		Engine.Tap (new Vector3 (0, -4.5f, 0));
-		Assert.True (clock.activeSelf);
+		GameObject game = null, clock = null;
+		FTimer timer = null;
+		FBackgroundChange background = null;
+		Engine.Scene (MiniGameScene.Index, () => {
+			game = Make ("TapOddOne", active: false);
+			FSpawner spawner = Make ("spawner", game).AddComponent<FSpawner> ();
+			spawner.character1 = spawner.character2 = spawner.character3 = spawner.character4 = spawner.character5 = set;
+			spawner.character6 = spawner.character7 = spawner.character8 = spawner.character9 = spawner.character10 = set;
+			game.AddComponent<FGamePlayCount> ();
+			Make ("Score", game).AddComponent<FHighScore> ().bubbleStyle = new GUIStyle ();
+			background = Sprite ("Background", game).AddComponent<FBackgroundChange> ();
+			background.backgrounds = new [] { new Sprite (), new Sprite () };
+			GameObject timeOver = Make ("TimeOver", game, active: false);
+			timeOver.AddComponent<BoxCollider2D> ();
+			timeOver.AddComponent<FRestart> ();
+			timeOver.AddComponent<FFinalScore> ().bubbleStyle = new GUIStyle ();
+			timeOver.AddComponent<FFinalHighScore> ().bubbleStyle = new GUIStyle ();
+			clock = Make ("Timer", game, active: false);
+			timer = clock.AddComponent<FTimer> ();
+			timer.timer = 60;
+			timer.timeOver = timeOver;
+			timer.testFont = new GUIStyle ();
+			GameObject panel = Make ("Panel", game);
+			Make ("Play", panel, 0, -4.5f).AddComponent<BoxCollider2D> ();
+			panel.transform.GetChild (0).gameObject.AddComponent<FPlay> ().plays = new [] { clock };
+		});
+		Action visit = () => {
+			Engine.Run (0.5f);
+			Engine.Load (MiniGameScene.Index);
+			game.SetActive (true);
+			Engine.Step ();
+			Engine.Tap (new Vector3 (0, -4.5f, 0));
+			Assert.True (clock.activeSelf);
+			Assert.Equal (4, Grid ().Length);
+			Assert.Contains ("Score : 0", GUI.labels);
+		};
+		Action timeOverAfterAnOddTap = () => {
+			Engine.Tap (Grid ().Single (p => p.isOdd).transform.position);
+			timer.timer = 0.01f;
+			Engine.Step ();
+			Engine.Step ();
+			Assert.Empty (Engine.All<FSpriteClick> ());
+			Engine.Step ();
+			Assert.Equal (6, Application.loadedLevel);
+		};
+		visit ();
 
-		Assert.Equal (4, Grid ().Length);
 		Assert.Single (Grid (), p => p.isOdd);
 		Engine.Tap (Grid ().Single (p => p.isOdd).transform.position);
 		Assert.Equal (1, CCAppController.Fscore);
@@ -70,14 +91,16 @@ public class TapOddOneTests : SceneTest
 		Engine.Tap (Grid ().Single (p => p.isOdd).transform.position);
 		Engine.Run (0.5f);
 		Assert.Equal (9, Grid ().Length);
+		timeOverAfterAnOddTap ();
+		Assert.Equal (4, PlayerPrefs.GetInt ("FHighScore"));
 
-		timer.timer = 0.01f;
-		Engine.Step ();
-		Engine.Step ();
-		Assert.Empty (Engine.All<FSpriteClick> ());
-		Assert.Equal (3, PlayerPrefs.GetInt ("FHighScore"));
-		Engine.Step ();
-		Assert.Equal (6, Application.loadedLevel);
+		string log = Log (() => {
+			visit ();
+			timeOverAfterAnOddTap ();
+		});
+		Assert.Equal (1, CCAppController.Fscore);
+		Assert.Equal (4, PlayerPrefs.GetInt ("FHighScore"));
+		Assert.Empty (log);
 	}
 
 	[Fact]
