@@ -6,8 +6,8 @@ public class CActivateObjects : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// First spawn comes after 0.2–1 s; each call schedules the next until the back screen
-		// opens or time runs out.
+		// First spawn comes after 0.2–1 s; each call schedules the next until time runs out, and
+		// spawns nothing while the back screen is open.
 		delay = Random.Range(0.2f, 1f);
 		Invoke ("GenerateBucketNumber", delay);
 	}
@@ -25,5 +25,7 @@ public class CActivateObjects : MonoBehaviour {
 			buckets [(Random.Range(0, 9))].SendMessage ("Generate");
 			Invoke ("GenerateBucketNumber", delay);
 		}
+		else if (!CCAppController.Ctimeover)
+			Invoke ("GenerateBucketNumber", delay);
 	}
 }//CActivateObjects

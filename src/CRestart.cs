@@ -28,9 +28,7 @@ public class CRestart : MonoBehaviour
 		if(!CCAppController.backScreen && !CCAppController.chartBoostShow){
 			if(Utility.isClicked_2Dlayer(GetComponent<Collider2D>(),layer))
 			{
-				if(CCAppController.volume){
-					CCAppController.gameOver = false;
-				}
+				CCAppController.gameOver = false;
 
 				Application.LoadLevel(2);
 			}

@@ -50,7 +50,7 @@ public class DialogueBanners : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Errors in the download are not checked; whatever loads replaces the banner sprite.
+	/// A failed download leaves the banner sprite as it is; whatever loads replaces it.
 	/// </summary>
 	IEnumerator downloadImg(string url)
 	{
@@ -60,6 +60,8 @@ public class DialogueBanners : MonoBehaviour {
 		WWW www = new WWW (url);
 
 		yield return www;
+		if (!string.IsNullOrEmpty (www.error))
+			yield break;
 
 		www.LoadImageIntoTexture (texture);
 		Sprite image = Sprite.Create (texture, new Rect (0, 0, texture.width, texture.height), new Vector2 (0.5f, 0.5f));

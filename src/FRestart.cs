@@ -23,9 +23,7 @@ public class FRestart : MonoBehaviour
 		if(!CCAppController.backScreen && !CCAppController.chartBoostShow){
 			if(Utility.isClicked_2D(GetComponent<Collider2D>()))
 			{
-				if(CCAppController.volume){
-					CCAppController.gameOver = false;
-				}
+				CCAppController.gameOver = false;
 				
 				Application.LoadLevel(2);
 			}

@@ -18,12 +18,11 @@ public class FSpawner : MonoBehaviour
 	public GameObject[] 					character9;
 	public GameObject[] 					character10;
 	/// <summary>
-	/// Field initializers run while the object is created, so Screen and CCAppController values are
-	/// read then.
+	/// Set in Awake: the engine allows no Screen query while the object is created.
 	/// </summary>
-	private float 							offset = CCAppController.getMWidth(10);
-	private float 							spriteWidth = CCAppController.getMWidth(84.5f);
-	private float 							spriteHeight = CCAppController.getMHeight(102.5f);
+	private float 							offset;
+	private float 							spriteWidth;
+	private float 							spriteHeight;
 	private static bool						ic ;
 	/// <summary>
 	/// Static, so the growth state carries across rounds and scene loads until time over resets it.
@@ -35,8 +34,8 @@ public class FSpawner : MonoBehaviour
 	/// 16 slots match the largest grid, 4 rows by 4 columns.
 	/// </summary>
 	private GameObject[]					spritez = new GameObject[16];
-	private float 							screenCenterX = Screen.width / 2;
-	private float 							screenCenterY = Screen.height / 2;
+	private float 							screenCenterX;
+	private float 							screenCenterY;
 	private GameObject[]					character = new GameObject[2];
 	public ArrayList						charList = new ArrayList();
 	void Start ()
@@ -46,6 +45,11 @@ public class FSpawner : MonoBehaviour
 	void Awake()
 	{
 		position = new Vector3(0,0,0);
+		offset = CCAppController.getMWidth(10);
+		spriteWidth = CCAppController.getMWidth(84.5f);
+		spriteHeight = CCAppController.getMHeight(102.5f);
+		screenCenterX = Screen.width / 2;
+		screenCenterY = Screen.height / 2;
 		CCAppController.Ftimeover = false;
 		CCAppController.Fscore = 0;
 		FSpriteClick.isClicked = false;

@@ -106,7 +106,7 @@ public class MiniGame : MonoBehaviour {
 				GameObject.Find( ""+replayTextCount).GetComponent<UnityEngine.UI.Image>().enabled=true;
 			}
 		}
-			if(PlayerPrefs.GetInt(""+DProjectManager.loadSceneNumber)==0 && DProjectManager.loadSceneNumber==8)
+			if(PlayerPrefs.GetInt(""+DProjectManager.loadSceneNumber)==0 && DProjectManager.loadSceneNumber==10)
 			{
 				replayText.SetActive(false);
 				replayTextTimes.SetActive(true);
@@ -122,7 +122,7 @@ public class MiniGame : MonoBehaviour {
 	}
 	public void WatchVideoCaller()
 	{
-		if(GameObject.Find("RewardedVideoCaller").activeInHierarchy==true)
+		if(GameObject.Find("RewardedVideoCaller")!=null)
 		{Debug.LogError("WatchVideoCaller");
 			// WatchVideo reads this name back to find which object receives the reward.
 			PlayerPrefs.SetString("ObjectToFind",gameObject.name);

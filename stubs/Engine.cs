@@ -7,6 +7,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -24,7 +25,7 @@ namespace UnityEngine
 		public const float dt = 0.02f;
 		internal static double now;
 		internal static int frame, pendingLoad = -1;
-		internal static bool running;
+		internal static bool running, constructing;
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static List<Object> doomed = new List<Object> ();
 		internal static List<Routine> invokes = new List<Routine> (), routines = new List<Routine> ();
@@ -212,6 +213,24 @@ namespace UnityEngine
 		}
 
 		/// <summary>Calls a script's method of that name, with the value or with none; an IEnumerator it returns runs as a coroutine.</summary>
+		/// <summary>Makes a component as the engine does: an error in its field initializers is logged and
+		/// leaves the fields after it unset.</summary>
+		internal static T Construct<T> () where T : Component
+		{
+			T c = (T)RuntimeHelpers.GetUninitializedObject (typeof (T));
+			constructing = true;
+			try { typeof (T).GetConstructor (Type.EmptyTypes).Invoke (c, null); }
+			catch (TargetInvocationException e) { Debug.LogError (e.InnerException.Message); }
+			finally { constructing = false; }
+			return c;
+		}
+
+		internal static int Query (string name, int value)
+		{
+			if (constructing) throw new InvalidOperationException (name + " may not be asked while a script is made; ask in Awake or Start");
+			return value;
+		}
+
 		internal static void Call (MonoBehaviour b, string name, object value = null)
 		{
 			var key = (b.GetType (), name);

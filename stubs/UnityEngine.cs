@@ -77,7 +77,7 @@ namespace UnityEngine
 
 		public T AddComponent<T> () where T : Component, new()
 		{
-			T c = new T ();
+			T c = Engine.Construct<T> ();
 			Attach (c);
 			Engine.Refresh (this);
 			return c;
@@ -332,6 +332,7 @@ namespace UnityEngine
 	public class WWW
 	{
 		byte[] bytes;
+		public string error;
 
 		public WWW (string url)
 		{
@@ -339,7 +340,7 @@ namespace UnityEngine
 			{
 				bytes = url.StartsWith ("http") ? new System.Net.Http.HttpClient ().GetByteArrayAsync (url).Result : File.ReadAllBytes (new Uri (url).LocalPath);
 			}
-			catch (Exception e) { Debug.Log ("WWW " + url + ": " + e.Message); }
+			catch (Exception e) { Debug.Log ("WWW " + url + ": " + (error = e.Message)); }
 		}
 
 		/// <summary>Takes the width and height from a PNG's header.</summary>
@@ -377,9 +378,12 @@ namespace UnityEngine
 		public static void LogError (object message) { Console.Error.WriteLine (message); }
 	}
 
+	/// <summary>As in the engine, the size may not be asked while a script is being made.</summary>
 	public static class Screen
 	{
-		public static int width = 720, height = 1280;
+		static int w = 720, h = 1280;
+		public static int width { get { return Engine.Query ("Screen.width", w); } set { w = value; } }
+		public static int height { get { return Engine.Query ("Screen.height", h); } set { h = value; } }
 	}
 
 	public static class Time

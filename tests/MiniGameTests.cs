@@ -35,6 +35,9 @@ public class MiniGameTests : SceneTest
 		Engine.Step ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("9"));
 		Assert.Equal (9, Application.loadedLevel);
+		DProjectManager.isReplay = true;
+		Assert.True (Load (10).replayTextTimes.activeSelf);
+		Assert.True (GameObject.Find ("1").GetComponent<Image> ().enabled);
 
 		game = Load (7);
 		Assert.False (game.score300.activeSelf);

@@ -38,4 +38,24 @@ public class RuleTests : SceneTest
 		MainPage.painicSounds ();
 		Assert.True (sound.isPlaying);
 	}
+
+	[Fact]
+	public void RestartEndsTheGameOverWithTheVolumeOff ()
+	{
+		CCAppController.volume = false;
+		CCAppController.Cscore = DProjectManager.requiredScore = 0;
+		foreach (bool odd in new [] { true, false })
+		{
+			GameObject restart = Make ("Restart");
+			restart.AddComponent<BoxCollider2D> ();
+			if (odd) restart.AddComponent<FRestart> ();
+			else restart.AddComponent<CRestart> ().layer = 1;
+			Engine.Press (Vector3.zero);
+			Engine.Step ();
+			Engine.Release ();
+			Assert.False (CCAppController.gameOver);
+			Engine.Step ();
+			Assert.Equal (2, Application.loadedLevel);
+		}
+	}
 }

@@ -31,6 +31,10 @@ public class TapCharacterTests : SceneTest
 		Play ();
 		CTimer timer = GameObject.Find ("Timmer").GetComponent<CTimer> ();
 		timer.timer = 100;
+		CCAppController.backScreen = true;
+		Engine.Run (3);
+		Assert.Empty (Engine.All<CHitting> ());
+		CCAppController.backScreen = false;
 		TapFirst (1);
 		Assert.Equal (5, CCAppController.Cscore);
 		Assert.Contains ("Score : 5", GUI.labels);
