@@ -212,7 +212,6 @@ namespace UnityEngine
 			if (!live) routines.RemoveAll (r => r.owner == b);
 		}
 
-		/// <summary>Calls a script's method of that name, with the value or with none; an IEnumerator it returns runs as a coroutine.</summary>
 		/// <summary>Makes a component as the engine does: an error in its field initializers is logged and
 		/// leaves the fields after it unset.</summary>
 		internal static T Construct<T> () where T : Component
@@ -231,6 +230,7 @@ namespace UnityEngine
 			return value;
 		}
 
+		/// <summary>Calls a script's method of that name, with the value or with none; an IEnumerator it returns runs as a coroutine.</summary>
 		internal static void Call (MonoBehaviour b, string name, object value = null)
 		{
 			var key = (b.GetType (), name);
