@@ -25,17 +25,17 @@ public class InjuctionWorking : MonoBehaviour {
 		GameObject.Find("hand2").transform.position = new Vector2(-0.45f,0.24f);
 		
 		currnt_item.SetActive(false);
-		iTween.ScaleTo(Injunction,iTween.Hash("scale",new Vector3(0.7f,0.7f,1),"time",1.0f,"easetype",iTween.EaseType   .linear,"looptype",iTween.LoopType   .pingPong));
-		((Collider)Injunction.GetComponent<BoxCollider> ()).enabled = false;
+		iTween.ScaleTo(Injunction,iTween.Hash("scale",new Vector3(0.7f,0.7f,1),"time",1.0f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.pingPong));
+		Injunction.GetComponent<BoxCollider> ().enabled = false;
 		if (b_leqCall){
 			iTween.MoveTo(GameObject.Find("injection_bottle"),iTween.Hash("position",botlePos,"time",1.0f,"easetype",iTween.EaseType.easeInOutBack));}
 		// Waits 1.1 s so the 1.0 s bottle slide finishes before the guide hand starts moving.
 		yield return new WaitForSeconds (1.1f);
-		((Renderer)GameObject.Find("hand").GetComponent<SpriteRenderer>()).enabled = true;
+		GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
 		iTween.MoveTo(GameObject.Find("hand"),iTween.Hash("position",ind_pos_rect_1,"time",1.0f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 		Injunction.AddComponent<Drag>();
 		yield return new WaitForSeconds (0.1f);
-		((Collider)Injunction.GetComponent<BoxCollider> ()).enabled = true;
+		Injunction.GetComponent<BoxCollider> ().enabled = true;
 	}
 		
 	// Update is called once per frame
@@ -49,16 +49,16 @@ public class InjuctionWorking : MonoBehaviour {
 	IEnumerator SetObj_buton(){
 		yield return new WaitForSeconds(1.0f);
 		injectionVoiceBtn.Play();
-		((Behaviour)GameObject.Find("injection_toolWork").GetComponent<tk2dButton>()).enabled = true;
-		((Renderer)GameObject.Find("hand2").GetComponent<SpriteRenderer>()).enabled = true;}
+		GameObject.Find("injection_toolWork").GetComponent<tk2dButton>().enabled = true;
+		GameObject.Find("hand2").GetComponent<SpriteRenderer>().enabled = true;}
 
 	IEnumerator fill_injuction(int inj ){
-		((Behaviour)Injunction.GetComponent<tk2dButton>()).enabled = false;
-		((Collider)Injunction.GetComponent<BoxCollider> ()).enabled = false;
+		Injunction.GetComponent<tk2dButton>().enabled = false;
+		Injunction.GetComponent<BoxCollider> ().enabled = false;
 		iTween.ScaleTo(Injunction,iTween.Hash("scale",new Vector3(0.9f,0.9f,1),"time",0.1f,"easetype",iTween.EaseType.linear));
 		switch(inj){
 		case 1:
-			((Renderer)GameObject.Find("hand2").GetComponent<SpriteRenderer>()).enabled = false;
+			GameObject.Find("hand2").GetComponent<SpriteRenderer>().enabled = false;
 			GameObject.Find("hand2").transform.position = new Vector2(-0.45f,0.24f);
 			MainPage.ClickSounds();
 			iTween.MoveTo(Injunction,iTween.Hash("x",-1.51f,"y",0.61f,"time",1.0f,"Easetype",iTween.EaseType.linear));
@@ -102,15 +102,15 @@ public class InjuctionWorking : MonoBehaviour {
 			iTween.Stop (GameObject.Find ("hand"));
 			yield return new WaitForSeconds (0.1f); 
 			iTween.MoveTo(GameObject.Find("hand"),iTween.Hash("position",ind_pos_rect_2,"time",1.0f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
-			((Renderer)GameObject.Find("hand").GetComponent<SpriteRenderer>()).enabled = true;
-			((Collider)Injunction.GetComponent<BoxCollider> ()).enabled = true;
+			GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
+			Injunction.GetComponent<BoxCollider> ().enabled = true;
 			// Switching itemNumber to 2 makes the next trigger run the injection branch instead of
 			// refilling.
 			Injunction.GetComponent<tk2dButton> ().itemNumber = 2;
 		break;
 		case 2:
 			iTween.Stop(GameObject.Find("hand"));
-			((Renderer)GameObject.Find("hand2").GetComponent<SpriteRenderer>()).enabled = false ;
+			GameObject.Find("hand2").GetComponent<SpriteRenderer>().enabled = false ;
 			mask.SetActive (true);
 			iTween.MoveTo(Injunction,iTween.Hash("position",inj_pos,"time",1.0f,"islocal",true,"Easetype",iTween.EaseType.linear));
 			yield return new WaitForSeconds (1.0f);
@@ -138,8 +138,8 @@ public class InjuctionWorking : MonoBehaviour {
 			if(Application.loadedLevel==7){
 				GameObject.Find("hand1").transform.position = new Vector2(0.7f,1.32f);
 				Debug.Log("needle sounds ");
-				((Renderer)GameObject.Find("hand1").GetComponent<SpriteRenderer>()).enabled= true;
-				((Behaviour)GameObject.Find("needleTool").GetComponent<tk2dButton> ()).enabled = true;}
+				GameObject.Find("hand1").GetComponent<SpriteRenderer>().enabled= true;
+				GameObject.Find("needleTool").GetComponent<tk2dButton> ().enabled = true;}
 			else
 				nextItem.SetActive(true);
 			break;
