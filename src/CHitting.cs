@@ -65,7 +65,7 @@ public class CHitting : MonoBehaviour
 					Debug.LogError("Inside Character Type == 4");
 					DProjectManager.isReplay = true;
 					CCAppController.Cbombing = true;
-					objectinstantiate = Instantiate(bomb,transform.position,transform.rotation)as GameObject;
+					objectinstantiate = Instantiate(bomb,transform.position,transform.rotation);
 					gameObject.GetComponentInParent<CGeneratingObjects>().alreadyGenerate = false;
 					this.GetComponent<Renderer>().enabled = false;
 					Debug.LogError("Application Reloaded");
@@ -82,7 +82,7 @@ public class CHitting : MonoBehaviour
 					CCAppController.Cscore += 5;
 					character =  true;
 					anim.SetTrigger("Scale");
-					inst = Instantiate(charscore,transform.position,transform.rotation)as GameObject;
+					inst = Instantiate(charscore,transform.position,transform.rotation);
 				}
 
 				if(characterType == 2 && !clock)
@@ -93,7 +93,7 @@ public class CHitting : MonoBehaviour
 					// the clock bonus.
 					GameObject tm = GameObject.Find("Timmer");
 					tm.GetComponent<CTimer>().timer += 2;
-					inst = Instantiate(time,transform.position,transform.rotation)as GameObject;
+					inst = Instantiate(time,transform.position,transform.rotation);
 					
 				}
 				if(characterType == 3 && !coin)
@@ -101,7 +101,7 @@ public class CHitting : MonoBehaviour
 					CCAppController.Cscore += 20;
 					coin = true;
 					anim.SetTrigger("Scale");
-					inst = Instantiate(coinscore,transform.position,transform.rotation)as GameObject;
+					inst = Instantiate(coinscore,transform.position,transform.rotation);
 				}
 			}
 		}

@@ -86,11 +86,11 @@ public class FSpawner : MonoBehaviour
 				position = Camera.main.ScreenToWorldPoint(new Vector3(xPos,yPos,10));
 				if(r == counter)
 				{
-				spritez[counter] = Instantiate(character[1], position,Quaternion.identity) as GameObject;
+				spritez[counter] = Instantiate(character[1], position,Quaternion.identity);
 				}
 				else
 				{
-				spritez[counter] = Instantiate(character[0], position,Quaternion.identity) as GameObject;
+				spritez[counter] = Instantiate(character[0], position,Quaternion.identity);
 				}
 				xPos = xPos + (spriteWidth * 2);
 				counter++;
@@ -104,10 +104,9 @@ public class FSpawner : MonoBehaviour
 	{
 		for( int i = 0; i < spritez.Length; i++)
 		{
-		    GameObject obj = spritez[i] as GameObject;
-			if(obj != null)
+			if(spritez[i] != null)
 			{
-				Destroy(obj);
+				Destroy(spritez[i]);
 			}
 		}
 		if(!CCAppController.Ftimeover)
