@@ -23,7 +23,7 @@ public class FSpawner : MonoBehaviour
 	private float 							offset;
 	private float 							spriteWidth;
 	private float 							spriteHeight;
-	private static bool						ic ;
+	private static bool						addColumn ;
 	/// <summary>
 	/// Static, so the growth state carries across rounds and scene loads until time over resets it.
 	/// </summary>
@@ -33,7 +33,7 @@ public class FSpawner : MonoBehaviour
 	/// <summary>
 	/// 16 slots match the largest grid, 4 rows by 4 columns.
 	/// </summary>
-	private GameObject[]					spritez = new GameObject[16];
+	private GameObject[]					sprites = new GameObject[16];
 	private float 							screenCenterX;
 	private float 							screenCenterY;
 	private GameObject[]					character = new GameObject[2];
@@ -69,28 +69,28 @@ public class FSpawner : MonoBehaviour
 	private void SpawnGameObjects()
 	{
 		// The int Range excludes 10, giving an index from 0 to 9 into charList.
-		int rr = UnityEngine.Random.Range(0,10);
-		character = (GameObject[]) charList[rr];
+		int characterIndex = UnityEngine.Random.Range(0,10);
+		character = (GameObject[]) charList[characterIndex];
 		// Centres the grid; cells are two sprite sizes apart, e.g. 2 columns start at centerX -
 		// spriteWidth.
 		float xPos = screenCenterX - ((noOfColumns - 1) * spriteWidth);
 		float yPos = screenCenterY + ((noOfRows - 1) * spriteHeight);
 		int counter = 0;
-		// The one cell whose counter equals r gets character[1], the odd picture.
-		int r = UnityEngine.Random.Range(0,noOfRows * noOfColumns); 
+		// The one cell whose counter equals oddCell gets character[1], the odd picture.
+		int oddCell = UnityEngine.Random.Range(0,noOfRows * noOfColumns); 
 		for (int i = 0; i < noOfRows; i++)
 		{
 			for(int j = 0; j < noOfColumns; j++)
 			{
 				// A z of 10 places the pieces 10 units in front of the camera.
 				position = Camera.main.ScreenToWorldPoint(new Vector3(xPos,yPos,10));
-				if(r == counter)
+				if(oddCell == counter)
 				{
-				spritez[counter] = Instantiate(character[1], position,Quaternion.identity);
+				sprites[counter] = Instantiate(character[1], position,Quaternion.identity);
 				}
 				else
 				{
-				spritez[counter] = Instantiate(character[0], position,Quaternion.identity);
+				sprites[counter] = Instantiate(character[0], position,Quaternion.identity);
 				}
 				xPos = xPos + (spriteWidth * 2);
 				counter++;
@@ -102,11 +102,11 @@ public class FSpawner : MonoBehaviour
 
 	public void DestroyGameObjects()
 	{
-		for( int i = 0; i < spritez.Length; i++)
+		for( int i = 0; i < sprites.Length; i++)
 		{
-			if(spritez[i] != null)
+			if(sprites[i] != null)
 			{
-				Destroy(spritez[i]);
+				Destroy(sprites[i]);
 			}
 		}
 		if(!CCAppController.Ftimeover)
@@ -125,16 +125,16 @@ public class FSpawner : MonoBehaviour
 			if(inrow ==2)
 			{
 			inrow = 0;
-			if (ic == true) {
+			if (addColumn == true) {
 			if (noOfColumns < 4) {
 				noOfColumns++;
 				} 
-			ic = false;
+			addColumn = false;
 			} else {
 			if (noOfRows < 4) {
 				noOfRows++;
 				}
-			ic = true;
+			addColumn = true;
 			}
 	  }
 	}
@@ -148,7 +148,7 @@ public class FSpawner : MonoBehaviour
 		if (CCAppController.Ftimeover) {
 			 
 		    inrow = 1;
-			ic = false;
+			addColumn = false;
 			DestroyGameObjects();
 			}
 	}

@@ -9,7 +9,7 @@ public class FTimer : MonoBehaviour
 	public GameObject		timeOver;
 	public float 			timer = 0;
 	public GUIStyle			testFont;
-	private string			secondss;
+	private string			seconds;
 	public static string	totalTime;
 	public Vector2			timerPosition;
 	private bool GameEnd;
@@ -40,16 +40,16 @@ public class FTimer : MonoBehaviour
 				}
 		// Truncates and pads to two digits, e.g. 5.6 shows "05".
 		int x = (int)timer;
-		secondss = x.ToString ();
-		if (secondss.Length == 1) {
-						secondss = "0" + secondss;
+		seconds = x.ToString ();
+		if (seconds.Length == 1) {
+						seconds = "0" + seconds;
 				}
 	}
 
 	void OnGUI()
 	{
 		testFont.fontSize = (int)CCAppController.getMWidth(65);
-		totalTime = secondss;
+		totalTime = seconds;
 		GUI.Label (new Rect (CCAppController.getMWidth(timerPosition.x),CCAppController.getMHeight(timerPosition.y),0,0), totalTime, testFont);
 	}
 }
